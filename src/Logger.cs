@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Security.AccessControl;
+/// <summary>
+/// Purpose: Class for error logging process
+/// </summary>
+namespace BugSnapper
+{
+    public class Logger
+    {
+        static void AddRule(string filePath, string account, FileSystemRights rights, AccessControlType controlType)
+        {
+            FileSecurity ss = File.GetAccessControl(filePath);
+            ss.AddAccessRule(new FileSystemAccessRule(account, rights, controlType));
+            File.SetAccessControl(filePath, ss);
+        }
+        static void SetRule(string filePath, string account, FileSystemRights rights, AccessControlType controlType)
+        {
+            FileSecurity ss = File.GetAccessControl(filePath);
+            // ResetAccessRule replaces this account's existing allow rules instead of adding
+            // another one beside them.
+            ss.ResetAccessRule(new FileSystemAccessRule(account, rights, controlType));
+            File.SetAccessControl(filePath, ss);
+        }
+        string FileName
+        {
+            get
+            {
+                if (!Directory.Exists(Convert.ToString(Environment.CurrentDirectory) + @"\Logs\"))
+                {
+                    Directory.CreateDirectory(Convert.ToString(Environment.CurrentDirectory) + @"\Logs\");
+                }
+                // The date part depends on the current culture's short date format; only "/" is
+                // stripped, so e.g. 03/15/2024 gives ErrorLog03152024.Log, while other separators
+                // stay in the name.
+                string sFile1 = Convert.ToString(Environment.CurrentDirectory) + @"\Logs\ErrorLog" + System.DateTime.Today.Date.ToShortDateString().Replace("/", "") + ".Log";
+                if (!File.Exists(sFile1))
+                {
+                    File.Create(sFile1).Close();
+                }
+                return sFile1;
+            }
+        }
+        void LogError(string ErrorMessage)
+        {
+            // Any failure, including access control errors, is swallowed so logging never throws
+            // to the caller.
+            try
+            {
+                ErrorMessage =
+                    Environment.NewLine +
+                    Environment.NewLine + System.DateTime.Now +
+                    Environment.NewLine + ErrorMessage;
+
+                // FileName is read twice, so a date change between the two reads can set the rule
+                // on one day's file and append to the next.
+                SetRule(FileName, "Everyone", FileSystemRights.Write, AccessControlType.Allow);
+                File.AppendAllText(FileName, ErrorMessage);
+            }
+            catch { }
+            return;
+        }
+        public void ProcessError(string ErrorMessage)
+        {
+            LogError(ErrorMessage);
+            return;
+        }
+        public void ProcessError(System.Exception ex)
+        {
+            // A null exception throws here, outside LogError's catch.
+            LogError(ex.Message + Environment.NewLine + ex.StackTrace);
+            return;
+        }
+    }
+}
