@@ -52,10 +52,10 @@ namespace BugSnapper
                     Environment.NewLine + System.DateTime.Now +
                     Environment.NewLine + ErrorMessage;
 
-                // FileName is read twice, so a date change between the two reads can set the rule
-                // on one day's file and append to the next.
-                SetRule(FileName, "Everyone", FileSystemRights.Write, AccessControlType.Allow);
-                File.AppendAllText(FileName, ErrorMessage);
+                // FileName is read once, so the rule is set on the file that was appended to.
+                string sFile = FileName;
+                File.AppendAllText(sFile, ErrorMessage);
+                SetRule(sFile, "Everyone", FileSystemRights.Write, AccessControlType.Allow);
             }
             catch { }
             return;

@@ -205,7 +205,7 @@ namespace BugSnapper
                 }
                 else
                 {
-                    var GenericDelegate = new GenericWindowsEventsHandler<EventArgs>(this.StratBugRecorder);
+                    var GenericDelegate = new GenericWindowsEventsHandler<EventArgs>(this.PauseBugRecorder);
                     this.Invoke(GenericDelegate, new object[] { sender, e });
                 }
             }
@@ -751,7 +751,7 @@ namespace BugSnapper
                 }
                 else
                 {
-                    var GenericDelegate = new GenericWindowsEventsHandler<EventArgs>(this.Timer1_Tick);
+                    var GenericDelegate = new GenericWindowsEventsHandler<EventArgs>(this.MainForm_Load);
                     this.Invoke(GenericDelegate, new object[] { sender, e });
                 }
             }
