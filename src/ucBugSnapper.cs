@@ -44,7 +44,7 @@ namespace BugSnapper
         /// </summary>
         public void InitializeBugSnapper()
         {
-            this.SetIdleState();
+            this.SetSnappingState(false);
             this.chkKeyLess.Checked = AppGlobal.KeyLess;
             this.EnableTimer();
         }
@@ -63,12 +63,7 @@ namespace BugSnapper
         {
             this.ClearSnaps();
             this.lstSnaps.Items.Clear();
-            this.isPaused = false;
-            this.btnPause.Text = "Pause";
-            this.MainForm.IsSnapping = true;
-            this.btnStart.Enabled = false;
-            this.btnPause.Enabled = true;
-            this.btnStop.Enabled = true;
+            this.SetSnappingState(true);
         }
 
         public void PauseSnapping()
@@ -97,7 +92,7 @@ namespace BugSnapper
 
                 this.lstSnaps.Items.Add(sFolder);
                 this.ClearSnaps();
-                this.SetIdleState();
+                this.SetSnappingState(false);
             }
         }
 
@@ -176,14 +171,18 @@ namespace BugSnapper
             this.objSnaps.Clear();
         }
 
-        private void SetIdleState()
+        /// <summary>
+        /// A new or ended session: not paused, and the buttons and MainForm.IsSnapping follow
+        /// isSnapping.
+        /// </summary>
+        private void SetSnappingState(bool isSnapping)
         {
             this.isPaused = false;
             this.btnPause.Text = "Pause";
-            this.MainForm.IsSnapping = false;
-            this.btnStart.Enabled = true;
-            this.btnPause.Enabled = false;
-            this.btnStop.Enabled = false;
+            this.MainForm.IsSnapping = isSnapping;
+            this.btnStart.Enabled = !isSnapping;
+            this.btnPause.Enabled = isSnapping;
+            this.btnStop.Enabled = isSnapping;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
