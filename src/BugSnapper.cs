@@ -94,7 +94,7 @@ namespace BugSnapper
                                    MyPath.ToString() +
                                    "\\WMEncoder.msi\" /t\"" + MyPath.ToString() + "\\temp\\\" /quiet" +
                                    Environment.NewLine +
-                                   "cd\\"+Environment.NewLine +"cd "+
+                                   "cd\\"+Environment.NewLine +"cd /d "+
                                    MyPath.ToString() + Environment.NewLine +
                                    "SaveAsPDF.exe /q:n" + Environment.NewLine +
                                    "msiexec.exe /p \"" + MyPath.ToString() + 
@@ -106,12 +106,15 @@ namespace BugSnapper
                     }
                     catch (Exception ex) { new Logger().ProcessError(ex); }
                     // The nesting enforces order: the add-in setup starts only after the encoder
-                    // install exits, and the patch only after the add-in setup exits.
+                    // install succeeds, and the patch only after the add-in setup exits.
                     using (Process process1 = Process.Start(myProcessStartInfo1))
                      {
                     process1.WaitForExit();
                     do{} 
                      while (!process1.HasExited);
+                    // msiexec returns 3010 when the install succeeded and needs a restart.
+                    if (process1.ExitCode != 0 && process1.ExitCode != 3010)
+                        throw new InvalidOperationException("WMEncoder.msi install failed with exit code " + process1.ExitCode);
                      using (Process process2 = Process.Start(myProcessStartInfo2))
                      {
                          process2.WaitForExit();
