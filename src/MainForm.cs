@@ -211,7 +211,7 @@ namespace BugSnapper
             }
         }
 
-        private void StratBugRecorder(object sender, EventArgs e)
+        private void StartBugRecorder(object sender, EventArgs e)
         {
             if (this.IsDisposed == false)
             {
@@ -225,7 +225,7 @@ namespace BugSnapper
                 }
                 else
                 {
-                    var GenericDelegate = new GenericWindowsEventsHandler<EventArgs>(this.StratBugRecorder);
+                    var GenericDelegate = new GenericWindowsEventsHandler<EventArgs>(this.StartBugRecorder);
                     this.Invoke(GenericDelegate, new object[] { sender, e });
                 }
             }
@@ -545,7 +545,7 @@ namespace BugSnapper
                 this.ucBugRecorderTrayMenu = new ContextMenu();
 
                 objMenuItem = new MenuItem();
-                objMenuItem.Click += new System.EventHandler(this.StratBugRecorder);
+                objMenuItem.Click += new System.EventHandler(this.StartBugRecorder);
                 objMenuItem.Name = "mnuStartBugRecorder";
                 objMenuItem.Text = "Start Bug Recorder";
                 this.ucBugRecorderTrayMenu.MenuItems.Add(objMenuItem);
