@@ -26,19 +26,19 @@ namespace BugSnapper
         {
             get
             {
-                if (!Directory.Exists(Convert.ToString(Environment.CurrentDirectory) + @"\Logs\"))
+                if (!Directory.Exists(Environment.CurrentDirectory + @"\Logs\"))
                 {
-                    Directory.CreateDirectory(Convert.ToString(Environment.CurrentDirectory) + @"\Logs\");
+                    Directory.CreateDirectory(Environment.CurrentDirectory + @"\Logs\");
                 }
                 // The date part depends on the current culture's short date format; only "/" is
                 // stripped, so e.g. 03/15/2024 gives ErrorLog03152024.Log, while other separators
                 // stay in the name.
-                string sFile1 = Convert.ToString(Environment.CurrentDirectory) + @"\Logs\ErrorLog" + System.DateTime.Today.Date.ToShortDateString().Replace("/", "") + ".Log";
-                if (!File.Exists(sFile1))
+                string sFile = Environment.CurrentDirectory + @"\Logs\ErrorLog" + System.DateTime.Today.ToShortDateString().Replace("/", "") + ".Log";
+                if (!File.Exists(sFile))
                 {
-                    File.Create(sFile1).Close();
+                    File.Create(sFile).Close();
                 }
-                return sFile1;
+                return sFile;
             }
         }
         void LogError(string ErrorMessage)
