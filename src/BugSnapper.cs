@@ -90,7 +90,7 @@ namespace BugSnapper
                     {
                         // Holds the same three commands in the same order; it changes to the
                         // install folder so SaveAsPDF.exe is found by bare name.
-                        string s = @"@echo off" + Environment.NewLine + @"msiexec.exe /i""" +
+                        string sPatchBat = @"@echo off" + Environment.NewLine + @"msiexec.exe /i""" +
                                    MyPath.ToString() +
                                    "\\WMEncoder.msi\" /t\"" + MyPath.ToString() + "\\temp\\\" /quiet" +
                                    Environment.NewLine +
@@ -102,7 +102,7 @@ namespace BugSnapper
                                    Environment.NewLine + "exit";
                         // Any existing patch.bat is overwritten; a failure here is logged and the
                         // three installs still run.
-                        System.IO.File.WriteAllText(MyPath.ToString() + "\\patch.bat", s);
+                        System.IO.File.WriteAllText(MyPath.ToString() + "\\patch.bat", sPatchBat);
                     }
                     catch (Exception ex) { new Logger().ProcessError(ex); }
                     // The nesting enforces order: the add-in setup starts only after the encoder
