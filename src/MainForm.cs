@@ -719,10 +719,9 @@ namespace BugSnapper
                         // The snapper's docked size is read before it is undocked. Both panels are
                         // then given this size, so the slide lines them up edge to edge.
                         Size objSize = this.ucBugSnapper.Size;
-                        Point objPoint = new Point(0, 0);
                         this.ucBugSnapper.Dock = DockStyle.None;
                         this.ucBugSnapper.Size = objSize;
-                        this.ucBugSnapper.Location = objPoint;
+                        this.ucBugSnapper.Location = new Point(0, 0);
 
                         // The recorder starts just right of the snapper, off screen. Its Left
                         // becomes the resting value that timer2_Tick slides toward and back from.
